@@ -31,14 +31,14 @@ public class MaskClass : MonoBehaviour
                 player.skillCD = false;
 
                 // Disable interaction immediately
-                StartCoroutine(PickerUpSequence());
+                StartCoroutine(PickUpSequence());
 
                 player.speed = 1.8f;
             }
         }
     }
 
-    IEnumerator PickerUpSequence()
+    IEnumerator PickUpSequence()
     {
         // Disable collider to stop further player interaction
         Collider2D col = GetComponent<Collider2D>();
